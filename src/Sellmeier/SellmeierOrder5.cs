@@ -73,37 +73,37 @@ namespace Sellmeier
 			double D = -Coefficients[3];
 			double E = -2*Coefficients[4];
 
-			Complex[] C1 = PolynomialSolver.SolveQuartic(A, B, C, D, E);
+			Complex[] Roots = PolynomialSolver.SolveQuartic(A, B, C, D, E);
 			string S = "";
 
-			foreach(Complex CX in C1)
+			foreach(Complex Root in Roots)
 			{
 				// Only exactly real, positive roots count, since the square root of the root is
 				// taken as the x position.
-				if ((CX.i == 0) && (CX.r > 0))
+				if ((Root.i == 0) && (Root.r > 0))
 				{
-					Console.WriteLine("Possible Minima at {0}", CX.r);
-					double d2Fdx2 = 2*Coefficients[0] + 2*Coefficients[3]*Math.Pow(CX.r, -3)
-						+ 6*Coefficients[4]*Math.Pow(CX.r, -4);
-					Console.WriteLine("Second Derivative is {0}", d2Fdx2);
+					Console.WriteLine("Possible Minima at {0}", Root.r);
+					double d2Fdu2 = 2*Coefficients[0] + 2*Coefficients[3]*Math.Pow(Root.r, -3)
+						+ 6*Coefficients[4]*Math.Pow(Root.r, -4);
+					Console.WriteLine("Second Derivative is {0}", d2Fdu2);
 
-					double Vertex = Math.Sqrt(CX.r);
+					double Vertex = Math.Sqrt(Root.r);
 					// This is the second derivative of the fitted curve evaluated at the turning
 					// point x, and it is the value shown in the report.
-					double d2Fdx22 = 12*Coefficients[0]*Math.Pow(Vertex, 2) + 2*Coefficients[1]
+					double d2Fdx2 = 12*Coefficients[0]*Math.Pow(Vertex, 2) + 2*Coefficients[1]
 						+ 6*Coefficients[3]*Math.Pow(Vertex, -4) + 20*Coefficients[4]*Math.Pow(Vertex, -6);
 
-					// The minimum or maximum label comes from d2Fdx2, not from the reported
-					// d2Fdx22, so the label and the printed value can differ in sign.
-					if (d2Fdx2 > 0)
+					// The minimum or maximum label comes from d2Fdu2, the second derivative in u = x^2,
+					// not from the reported d2Fdx2, so the label and the printed value can differ in sign.
+					if (d2Fdu2 > 0)
 					{
 						S = S + "\r\nMinimum Point = " + Vertex.ToString("0.0000");
-						S = S + "\r\nf''(min) = " + d2Fdx22.ToString("0.0000");
+						S = S + "\r\nf''(min) = " + d2Fdx2.ToString("0.0000");
 					}
 					else
 					{ 
 						S = S + "\r\nMaximum Point = " + Vertex.ToString("0.0000");
-						S = S + "\r\nf''(max) = " + d2Fdx22.ToString("0.0000");
+						S = S + "\r\nf''(max) = " + d2Fdx2.ToString("0.0000");
 					}
 				}
 			}
