@@ -101,19 +101,19 @@ namespace Quadratic
 				// Vertex of Ax^2+Bx+C at x = -B/(2A); e.g. A=1, B=-4 gives 2. Second derivative is
 				// the constant 2A.
 				double Vertex = -Coefficients[1]/(2*Coefficients[0]);
-				double d2Fdx = Coefficients[0]*2;
+				double d2Fdx2 = Coefficients[0]*2;
 				S = "Y = Ax^2 + Bx + C\r\n\r\n";
 				S = S + base.Equation;
 				// A zero or negative A is reported as a maximum.
 				if (Coefficients[0] > 0)
 				{
 					S = S + "\r\nMinimum Point = " + Vertex.ToString("0.0000");
-					S = S + "\r\nf''(min) = " + d2Fdx.ToString("0.0000");
+					S = S + "\r\nf''(min) = " + d2Fdx2.ToString("0.0000");
 				}
 				else
 				{ 
 					S = S + "\r\nMaximum Point = " + Vertex.ToString("0.0000");
-					S = S + "\r\nf''(max) = " + d2Fdx.ToString("0.0000");
+					S = S + "\r\nf''(max) = " + d2Fdx2.ToString("0.0000");
 				}
 				S = S + "\r\nRMS Error = " + RMSError.ToString("E");
 				return S;
